@@ -7,7 +7,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Almevel.Xamarin.Plugins.Framework.Droid;
 
-[assembly: ExportEffect(typeof(ExtendedButtonCustomRenderer), "ExtendedButtonCustomEffect")]
+[assembly: ExportRenderer(typeof(Button), typeof(ExtendedButtonCustomRenderer))]
 
 namespace Almevel.Xamarin.Plugins.Framework.Droid
 {

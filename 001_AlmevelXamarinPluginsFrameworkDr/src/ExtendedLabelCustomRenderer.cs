@@ -5,7 +5,7 @@ using Almevel.Xamarin.Plugins.Framework.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportEffect(typeof(ExtendedLabelCustomRenderer), "ExtendedLabelCustomEffect")]
+[assembly: ExportRenderer(typeof(Label), typeof(ExtendedLabelCustomRenderer))]
 
 namespace Almevel.Xamarin.Plugins.Framework.Droid
 {

@@ -2,7 +2,7 @@ using Almevel.Xamarin.Plugins.Framework.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportEffect(typeof(ExtendedListViewCustomRenderer), "ExtendedListViewCustomEffect")]
+[assembly: ExportRenderer(typeof(ListView), typeof(ExtendedListViewCustomRenderer))]
 
 namespace Almevel.Xamarin.Plugins.Framework.Droid
 {

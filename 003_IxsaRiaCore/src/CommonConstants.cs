@@ -14,6 +14,15 @@ namespace IxsaRia.Core
             public const int TVGUIDE_TIMER_TICK_SECONDS = 3600;
         }
 
+        public static class PushNotifications
+        {
+            /// <summary>
+            /// The GCM sender id (the project number) that the app registers with and accepts
+            /// messages from.
+            /// </summary>
+            public const string GcmSenderId = "000000000000";
+        }
+
         public static class Webservice
         {
             public const string JSON_MEDIA_TYPE = "application/json";

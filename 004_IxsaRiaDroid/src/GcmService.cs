@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Gcm.Client;
 using IxsaRia.Core.Models;
 using IxsaRia.Core.Helpers;
+using IxsaRia.Core;
 using IxsaRia.Resources;
 using IxsaRia.Droid.Helpers;
 

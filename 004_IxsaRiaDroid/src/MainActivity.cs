@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using Almevel.Xamarin.Plugins.Framework.Droid;
 using Android.Content.PM;
 using Gcm.Client;
+using IxsaRia.Core;
 using IxsaRia.Resources;
 using Android.Views;
 
@@ -16,6 +17,7 @@ namespace IxsaRia.Droid
     /// OnNewIntent instead of OnCreate.
     /// </summary>
     [Activity(Label = "IxsaRia"
+             , MainLauncher = true
              , Icon = "@drawable/icon"
              , ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation
              , LaunchMode = LaunchMode.SingleTask)]

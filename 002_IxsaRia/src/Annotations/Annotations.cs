@@ -127,4 +127,13 @@ namespace IxsaRia.Annotations
         /// </summary>
         WithMembers = Itself | Members
     }
+
+    /// <summary>
+    /// [PublicAPI] - annotation - NotifyPropertyChangedInvocator - Marks the method that raises
+    /// PropertyChanged for the property named by its caller.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
 }

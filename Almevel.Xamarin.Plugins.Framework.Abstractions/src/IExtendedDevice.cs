@@ -1,0 +1,9 @@
+namespace Almevel.Xamarin.Plugins.Framework.Abstractions
+{
+    public interface IExtendedDevice
+    {
+        void SetFullScreen();
+
+        void ClearFullScreen();
+    }
+}
