@@ -2,7 +2,6 @@
 // assets and resources, package information), running on the stand-in device.
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.App;
@@ -59,38 +58,23 @@ namespace Android.Content
         void Apply();
     }
 
-    class SharedPreferences : ISharedPreferences
+    /// <summary>Edits are written at once; Apply has nothing left to do.</summary>
+    class SharedPreferences : ISharedPreferences, ISharedPreferencesEditor
     {
         readonly ConcurrentDictionary<string, string> _values = new ConcurrentDictionary<string, string>();
 
-        public string GetString(string key, string defValue) => _values.TryGetValue(key, out var value) ? value : defValue;
+        public string GetString(string key, string defValue) => _values.TryGetValue(key, out var value) && value != null ? value : defValue;
 
-        public ISharedPreferencesEditor Edit() => new Editor(this);
+        public ISharedPreferencesEditor Edit() => this;
 
-        /// <summary>Changes are kept until Apply writes them all.</summary>
-        class Editor : ISharedPreferencesEditor
+        public ISharedPreferencesEditor PutString(string key, string value)
         {
-            readonly SharedPreferences _owner;
-            readonly Dictionary<string, string> _changes = new Dictionary<string, string>();
+            _values[key] = value;
+            return this;
+        }
 
-            public Editor(SharedPreferences owner)
-            {
-                _owner = owner;
-            }
-
-            public ISharedPreferencesEditor PutString(string key, string value)
-            {
-                _changes[key] = value;
-                return this;
-            }
-
-            public void Apply()
-            {
-                foreach (var change in _changes)
-                {
-                    _owner._values[change.Key] = change.Value;
-                }
-            }
+        public void Apply()
+        {
         }
     }
 

@@ -2,10 +2,8 @@
 // registrar's renderers), which needs an Android runtime: it renders the page shown on the
 // stand-in device and prints its texts.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
