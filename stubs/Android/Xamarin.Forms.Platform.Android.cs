@@ -239,7 +239,6 @@ namespace Xamarin.Forms.Platform.Android
         protected override AView GetCellCore(Cell item, AView convertView, ViewGroup parent, Context context)
         {
             var content = ((ViewCell)item).View;
-            content.Parent = item;
             Platform.Render(content, true);
             var container = new ViewGroup(context);
             var renderer = Platform.GetRenderer(content);
