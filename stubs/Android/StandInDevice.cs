@@ -18,6 +18,7 @@ namespace Android
         static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         static readonly List<Activity> _running = new List<Activity>();
         static readonly List<Action> _posted = new List<Action>();
+        static readonly Lazy<XElement> _manifest = new Lazy<XElement>(() => XElement.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml")));
         static Assembly _app;
 
         /// <summary>Everything the device printed, in order.</summary>
@@ -29,7 +30,7 @@ namespace Android
         public static Application Application { get; } = new Application();
 
         /// <summary>The installed app's manifest, shipped beside the build as Properties/AndroidManifest.xml.</summary>
-        public static XElement Manifest => XElement.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml"));
+        public static XElement Manifest => _manifest.Value;
 
         public static string PackageName => (string)Manifest.Attribute("package");
 
