@@ -41,7 +41,7 @@ namespace Gcm.Client
             var intent = new Intent(Registration);
             if (senderIds.Length > 0 && senderIds.All(id => id.Length > 0 && id.All(char.IsDigit)))
             {
-                StandInDevice.GcmSender = sender;
+                StandInDevice.GcmSender = senderIds[0];
                 var hash = SHA256.HashData(Encoding.UTF8.GetBytes(StandInDevice.PackageName + "/" + sender + "/" + Environment.MachineName));
                 intent.PutExtra("registration_id", Convert.ToBase64String(hash).TrimEnd('='));
             }
