@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android;
 using IxsaRia.Controls;
@@ -122,8 +121,7 @@ namespace IxsaRia.Tests
         public void AGuideEntryShowsItsHourAndColoursBySelection()
         {
             var entry = new TvGuideEntryBindable { Date = new DateTime(2026, 12, 14, 20, 15, 0) };
-            var changed = new List<string>();
-            entry.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            var labels = new TvGuideCell { BindingContext = entry }.Children.Cast<Label>().ToList();
 
             Assert.Equal("20:15", entry.Hour);
             Assert.Equal((Colors.BackgroundColor, Colors.White, Colors.Blue), (entry.BackgroundColor, entry.ProgramColor, entry.HourColor));
@@ -132,7 +130,7 @@ namespace IxsaRia.Tests
             Assert.Equal(Colors.Purple, entry.HourColor);
             entry.Selected = true;
             Assert.Equal((Colors.Purple, Colors.Black, Colors.White), (entry.BackgroundColor, entry.ProgramColor, entry.HourColor));
-            Assert.Equal(new[] { "IsFirstProgramOfTheDay", "Selected" }, changed);
+            Assert.Equal((Colors.White, Colors.Black), (labels[0].TextColor, labels[1].TextColor));
         }
     }
 }

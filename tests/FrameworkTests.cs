@@ -103,6 +103,7 @@ namespace IxsaRia.Tests
 
             Assert.IsType<GradientDrawable>(((ViewGroup)Platform.GetRenderer(inside)).Background);
             Assert.Null(((ViewGroup)Platform.GetRenderer(outside)).Background);
+            Platform.GetRenderer(inside).SetElement(null);
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Almevel.Xamarin.Plugins.Framework.Droid
 
             // Only a StackLayout whose direct parent is a BorderViewContainer gets the rounded
             // shape drawable.
-            if (e.NewElement.Parent is BorderViewContainer)
+            if (e.NewElement?.Parent is BorderViewContainer)
             {
                 Background = this.Resources.GetDrawable(Resource.Drawable.shape_rounded);
             }

@@ -63,6 +63,7 @@ namespace IxsaRia.Droid
             if (intent.HasExtra("PushMessage"))
             {
                 var title = intent.GetStringExtra("PushMessage");
+                intent.RemoveExtra("PushMessage");
 
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
                 alert.SetTitle(Strings.AppTitle);

@@ -123,6 +123,8 @@ namespace Android.Content
         public bool HasExtra(string name) => _extras?.ContainsKey(name) ?? false;
 
         public string GetStringExtra(string name) => _extras?.GetString(name);
+
+        public void RemoveExtra(string name) => _extras?.Remove(name);
     }
 
     public abstract class BroadcastReceiver

@@ -105,6 +105,8 @@ namespace Android.OS
         public string GetString(string key) => _values.TryGetValue(key, out var value) ? value : null;
 
         public bool ContainsKey(string key) => _values.ContainsKey(key);
+
+        public void Remove(string key) => _values.Remove(key);
     }
 
     public enum BuildVersionCodes

@@ -34,10 +34,12 @@ namespace IxsaRia.Models
             get { return _selected; }
             set
             {
-                // Only "Selected" is raised here; the colour properties get no notification of
-                // their own.
+                // The colour properties follow Selected, so they are raised with it.
                 _selected = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(BackgroundColor));
+                OnPropertyChanged(nameof(ProgramColor));
+                OnPropertyChanged(nameof(HourColor));
             }
         }
 
