@@ -120,6 +120,7 @@ namespace IxsaRia.Tests
         [Fact]
         public void AGuideEntryShowsItsHourAndColoursBySelection()
         {
+            Stage.Launch();
             var entry = new TvGuideEntryBindable { Date = new DateTime(2026, 12, 14, 20, 15, 0) };
             var labels = new TvGuideCell { BindingContext = entry }.Children.Cast<Label>().ToList();
 
