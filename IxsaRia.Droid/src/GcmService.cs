@@ -47,26 +47,25 @@ namespace IxsaRia.Droid
                 // the app title, but the activity receives a null message.
                 string msg = intentMessage.Extras?.GetString("message");
 
-                var appContetx = (Context)this;
-                Intent intent = new Intent(appContetx, typeof(MainActivity));
+                Intent intent = new Intent(this, typeof(MainActivity));
                 intent.AddFlags(ActivityFlags.SingleTop);
                 intent.PutExtra("PushMessage", msg);
                 // Request code 0 is fixed, so each new message replaces the pending intent of the
                 // previous one.
                 var pendingIntent = PendingIntent.GetActivity(context, 0, intent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.CancelCurrent);
 
-                Android.Net.Uri sond = RingtoneManager.GetDefaultUri(RingtoneType.Notification);
+                Android.Net.Uri sound = RingtoneManager.GetDefaultUri(RingtoneType.Notification);
 
-                var builder = new Notification.Builder(appContetx)
+                var builder = new Notification.Builder(this)
                     .SetSmallIcon(Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop ? Resource.Drawable.ic_stat_white_notification : Resource.Drawable.ic_stat_notification)
-                    .SetContentTitle(appContetx.ApplicationInfo.LoadLabel(appContetx.PackageManager))
+                    .SetContentTitle(ApplicationInfo.LoadLabel(PackageManager))
                     .SetContentText(msg ?? Strings.AppTitle)
                     .SetAutoCancel(true)
-                    .SetSound(sond)
+                    .SetSound(sound)
                     .SetContentIntent(pendingIntent);
 
                 // Build the notification:
-                NotificationManager notificationManager = (NotificationManager)appContetx.GetSystemService(Service.NotificationService);
+                NotificationManager notificationManager = (NotificationManager)GetSystemService(Service.NotificationService);
                 // Notification id 0 is fixed, so a newer message replaces the one still shown
                 // rather than stacking.
                 notificationManager.Notify(0, builder.Build());
