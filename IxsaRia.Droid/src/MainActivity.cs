@@ -62,12 +62,12 @@ namespace IxsaRia.Droid
         {
             if (intent.HasExtra("PushMessage"))
             {
-                var title = intent.GetStringExtra("PushMessage");
+                var message = intent.GetStringExtra("PushMessage");
                 intent.RemoveExtra("PushMessage");
 
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
                 alert.SetTitle(Strings.AppTitle);
-                alert.SetMessage(title);
+                alert.SetMessage(message);
 
                 alert.SetPositiveButton(Strings.Ok, (sender, e) => { });
 

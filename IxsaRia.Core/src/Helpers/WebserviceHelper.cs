@@ -32,7 +32,7 @@ namespace IxsaRia.Core.Helpers
         {
             try
             {
-                using (HttpClient getClient = new HttpClient())
+                using (HttpClient postClient = new HttpClient())
                 {
                     var uri = new Uri(new Uri(CommonConstants.Webservice.SERVICE_URL),
                         CommonConstants.Webservice.REGISTER_DEVICE);
@@ -41,7 +41,7 @@ namespace IxsaRia.Core.Helpers
                         CommonConstants.Webservice.JSON_MEDIA_TYPE);
                     // A non-success status throws inside the continuation and surfaces here as an
                     // exception, which leads to false.
-                    await getClient.PostAsync(uri, httpContent).ContinueWith(postTask => { postTask.Result.EnsureSuccessStatusCode(); }).ConfigureAwait(continueOnCapturedContext: false);
+                    await postClient.PostAsync(uri, httpContent).ContinueWith(postTask => { postTask.Result.EnsureSuccessStatusCode(); }).ConfigureAwait(continueOnCapturedContext: false);
                 }
                 // True only when the POST completed with a success status.
                 return true;
