@@ -44,7 +44,7 @@ namespace Almevel.Xamarin.Plugins.Framework.Droid
             if (e.NewElement is ExtendedLabel label)
             {
                 // Letter spacing exists only from API 21, and only positive values are applied.
-                if (label.LetterSpacing > 0 && (int)Android.OS.Build.VERSION.SdkInt >= 21)
+                if (label.LetterSpacing > 0 && Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
                 {
                     // Divides the element's value by 40 before handing it to Android, e.g. 4
                     // becomes 0.1.
